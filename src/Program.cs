@@ -8,9 +8,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
 using static IntegrationUtility.Util;
-using CommonLibrary;
-using CommonLibrary.CachedDataProviders;
-using CommonLibrary.Database;
 
 namespace IntegrationUtility
 {

@@ -336,7 +336,7 @@ namespace IntegrationUtility
             DataTable pResultData = new DataTable();
             using (TextReader csvText = new StringReader(pText))
             {
-                var config = new CsvConfiguration() { Delimiter = pDelimiter };
+                var config = new CsvConfiguration(System.Globalization.CultureInfo.InvariantCulture) { Delimiter = pDelimiter };
 
                 var parser = new CsvParser(csvText, config);
                 // The first record becomes the column names. Duplicate header names make
