@@ -508,7 +508,9 @@ namespace IntegrationUtility
 
                         if (!string.IsNullOrEmpty(filedata))
                         {
-                            dtRow[colIdx] = filedata;
+                            // Cells lists only the cells that exist, so the value goes to its
+                            // cell's own column.
+                            dtRow[xlsRow.Cells[colIdx].ColumnIndex] = filedata;
                             isEmptyRow = false;
                         }
                     }
