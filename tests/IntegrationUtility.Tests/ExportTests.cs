@@ -8,20 +8,10 @@ using Xunit;
 namespace IntegrationUtility.Tests
 {
     [Collection("Stand-in service")]
-    public class ExportTests : IDisposable
+    public class ExportTests : ServiceTests
     {
-        private readonly ServiceFixture _service;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
-
-        public ExportTests(ServiceFixture service)
+        public ExportTests(ServiceFixture service) : base(service)
         {
-            _service = service;
-            Directory.CreateDirectory(_folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_folder, true);
         }
 
         private static (int ExitCode, string Output) Export(string arguments)
@@ -32,7 +22,7 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void ExportResponsesDownloadsTheFilteredResponses()
         {
-            string file = Path.Combine(_folder, "responses.csv");
+            string file = Path.Combine(Folder, "responses.csv");
 
             var run = Export("-ExportFile:" + file + " -IncludeEmailOrPhone:true -DataFormat:Text -ExportDelimiter:semicolon -DisplayOtherFreeText:false -FromDate:2024-02-01 -ToDate:2024-03-20T18:45");
 
@@ -48,26 +38,26 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void DayOffsetsIgnoreTheirSignAndAnInvalidOneCountsAsToday()
         {
-            var run = Export("-VerboseLogging:true -FromNDaysAgo:-3 -ToNDaysAgo:abc -DataFormat:Weight -ExportFile:" + Path.Combine(_folder, "days.csv"));
+            var run = Export("-VerboseLogging:true -FromNDaysAgo:-3 -ToNDaysAgo:abc -DataFormat:Weight -ExportFile:" + Path.Combine(Folder, "days.csv"));
 
             Assert.Equal(0, run.ExitCode);
             Assert.Contains("ToNDaysAgo has an invalid integer value = abc. Defaulting value to 0.", run.Output);
             Assert.Contains("FromDate: " + DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") + " 00:00:00.000", run.Output);
             Assert.Contains("ToDate: " + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00.000", run.Output);
             Assert.Contains("DataFormat: Weight", run.Output);
-            Assert.Single(File.ReadAllLines(Path.Combine(_folder, "days.csv")));
+            Assert.Single(File.ReadAllLines(Path.Combine(Folder, "days.csv")));
         }
 
         [Fact]
         public void TheFormatComesFromTheFileExtensionElseXlsUnderTheDefaultName()
         {
-            var spss = Export("-ExportFile:answers.spss -ExportDirectory:" + _folder);
+            var spss = Export("-ExportFile:answers.spss -ExportDirectory:" + Folder);
             Assert.Equal(0, spss.ExitCode);
-            Assert.Equal("Satisfaction\tChannels\tSource\tSource - Other text", File.ReadLines(Path.Combine(_folder, "answers.spss")).First());
+            Assert.Equal("Satisfaction\tChannels\tSource\tSource - Other text", File.ReadLines(Path.Combine(Folder, "answers.spss")).First());
 
-            var xls = Export("-DataFormat:Numeric -ExportDirectory:" + _folder);
+            var xls = Export("-DataFormat:Numeric -ExportDirectory:" + Folder);
             Assert.Equal(0, xls.ExitCode);
-            string workbook = Directory.GetFiles(_folder, "Responses1001_*").Single();
+            string workbook = Directory.GetFiles(Folder, "Responses1001_*").Single();
             Assert.Matches(@"Responses1001_\d{4}-\d\d-\d\dT\d\d-\d\d\.xlsx$", workbook);
             DataTable table = Util.ParseXlsx(workbook);
             Assert.Equal(3, table.Rows.Count);
@@ -78,10 +68,10 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void AUnicodeCsvExportIsRewrittenAsUtf16AndKeepsTheDownload()
         {
-            var run = Export("-ExportFormat:CSV -ExportDelimiter:tab -ExportCsvEncoding:unicode -SplitMultiSelectAnswer:true -ExportDirectory:" + _folder);
+            var run = Export("-ExportFormat:CSV -ExportDelimiter:tab -ExportCsvEncoding:unicode -SplitMultiSelectAnswer:true -ExportDirectory:" + Folder);
 
             Assert.Equal(0, run.ExitCode);
-            string file = Directory.GetFiles(_folder, "*.txt").Single();
+            string file = Directory.GetFiles(Folder, "*.txt").Single();
             byte[] bytes = File.ReadAllBytes(file);
             Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes.Take(2));
             Assert.Equal(new[] { "Satisfaction\tChannels - Web\tChannels - Phone\tChannels - Store\tSource\tSource - Other text", "3\t1\t0\t1\t2\t" },
@@ -92,13 +82,13 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void AMissingExportFolderFailsBeforeTheExportIsAskedFor()
         {
-            int exportsBefore = Regex.Matches(_service.Output, "Wrote export").Count;
+            int exportsBefore = Regex.Matches(Service.Output, "Wrote export").Count;
 
-            var run = Export("-ExportFile:" + Path.Combine(_folder, "missing", "responses.csv"));
+            var run = Export("-ExportFile:" + Path.Combine(Folder, "missing", "responses.csv"));
 
             Assert.Equal(1, run.ExitCode);
             Assert.Contains("Export path does not exists.", run.Output);
-            Assert.Equal(exportsBefore, Regex.Matches(_service.Output, "Wrote export").Count);
+            Assert.Equal(exportsBefore, Regex.Matches(Service.Output, "Wrote export").Count);
         }
     }
 

@@ -8,25 +8,15 @@ using Xunit;
 namespace IntegrationUtility.Tests
 {
     [Collection("Stand-in service")]
-    public class ImportTests : IDisposable
+    public class ImportTests : ServiceTests
     {
-        private readonly ServiceFixture _service;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
-
-        public ImportTests(ServiceFixture service)
+        public ImportTests(ServiceFixture service) : base(service)
         {
-            _service = service;
-            Directory.CreateDirectory(_folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_folder, true);
         }
 
         private string WriteFile(string name, string content)
         {
-            string path = Path.Combine(_folder, name);
+            string path = Path.Combine(Folder, name);
             File.WriteAllText(path, content);
             return path;
         }
@@ -40,7 +30,7 @@ namespace IntegrationUtility.Tests
         public void ImportFileAddsTheRowsAndMovesTheFile()
         {
             string file = WriteFile("invitees.csv", "Email;SMS;FirstName;Language;Shoe size\nanna.file@example.com;;Anna;nob;38\n;+4791000001;Bob;eng;44\n");
-            string transfer = Directory.CreateDirectory(Path.Combine(_folder, "done")).FullName;
+            string transfer = Directory.CreateDirectory(Path.Combine(Folder, "done")).FullName;
 
             var run = Import("-ImportFile:" + file + " -TransferDirectory:" + transfer);
 
@@ -49,8 +39,8 @@ namespace IntegrationUtility.Tests
             Assert.Contains("'shoe size' that does not correspond", run.Output);
             Assert.False(File.Exists(file));
             Assert.True(File.Exists(Path.Combine(transfer, "invitees.csv")));
-            Assert.Contains("Added invitee anna.file@example.com to quest 1001: language 2989, prioritization Email, invite True, fields firstname=Anna", _service.Output);
-            Assert.Contains("Added invitee +4791000001 to quest 1001: language 2899", _service.Output);
+            Assert.Contains("Added invitee anna.file@example.com to quest 1001: language 2989, prioritization Email, invite True, fields firstname=Anna", Service.Output);
+            Assert.Contains("Added invitee +4791000001 to quest 1001: language 2899", Service.Output);
         }
 
         [Fact]
@@ -61,23 +51,23 @@ namespace IntegrationUtility.Tests
             table.Columns.Add("Email");
             table.Columns.Add("Department");
             table.Rows.Add("two.dir@example.com", "IT");
-            Util.WriteXlsx(Path.Combine(_folder, "two.xlsx"), table);
+            Util.WriteXlsx(Path.Combine(Folder, "two.xlsx"), table);
             table.Rows[0][0] = "three.dir@example.com";
-            Util.WriteXls(Path.Combine(_folder, "three.xls"), table);
+            Util.WriteXls(Path.Combine(Folder, "three.xls"), table);
             WriteFile("bad.csv", "Name;Department\nNobody;IT\n");
             WriteFile(ImportCommand.PrefixFailedToMoveFile + " old.csv", "Email\nold.dir@example.com\n");
             WriteFile("notes.doc", "Email\nnotes.dir@example.com\n");
 
-            var run = Import("-ImportDirectory:" + _folder);
+            var run = Import("-ImportDirectory:" + Folder);
 
             Assert.Equal(0, run.ExitCode);
-            Assert.Contains("Mandatory column Email (or SMS) could not be found in file: " + Path.Combine(_folder, "bad.csv"), run.Output);
-            Assert.Equal(new[] { "FAILED TO TRANSFER old.csv", "bad.csv", "notes.doc" }, Directory.GetFiles(_folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
-            Assert.Contains("Added invitee one.dir@example.com to quest 1001: language 0, prioritization Email, invite True, fields department=Sales", _service.Output);
-            Assert.Contains("Added invitee two.dir@example.com", _service.Output);
-            Assert.Contains("Added invitee three.dir@example.com", _service.Output);
-            Assert.DoesNotContain("old.dir@example.com", _service.Output);
-            Assert.DoesNotContain("notes.dir@example.com", _service.Output);
+            Assert.Contains("Mandatory column Email (or SMS) could not be found in file: " + Path.Combine(Folder, "bad.csv"), run.Output);
+            Assert.Equal(new[] { "FAILED TO TRANSFER old.csv", "bad.csv", "notes.doc" }, Directory.GetFiles(Folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Contains("Added invitee one.dir@example.com to quest 1001: language 0, prioritization Email, invite True, fields department=Sales", Service.Output);
+            Assert.Contains("Added invitee two.dir@example.com", Service.Output);
+            Assert.Contains("Added invitee three.dir@example.com", Service.Output);
+            Assert.DoesNotContain("old.dir@example.com", Service.Output);
+            Assert.DoesNotContain("notes.dir@example.com", Service.Output);
         }
 
         [Fact]
@@ -92,7 +82,7 @@ namespace IntegrationUtility.Tests
 
             var allowed = Import("-AllowDuplicates:true -ImportDelimiter:comma -SendEmail:false -DistributionPrioritization:sms -ImportFile:" + WriteFile("allowed.csv", "SMS,Email\n+4791000002,dup@example.com\n"));
             Assert.Contains("Added=1 Ignored=0", allowed.Output);
-            Assert.Contains("Added invitee dup@example.com to quest 1001: language 0, prioritization sms, invite False", _service.Output);
+            Assert.Contains("Added invitee dup@example.com to quest 1001: language 0, prioritization sms, invite False", Service.Output);
         }
 
         [Fact]

@@ -45,6 +45,27 @@ namespace IntegrationUtility.Tests
         }
     }
 
+    /// <summary>
+    /// Tests that run the program against the stand-in service, each in a new temporary folder.
+    /// </summary>
+    [Collection("Stand-in service")]
+    public abstract class ServiceTests : IDisposable
+    {
+        protected readonly ServiceFixture Service;
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "service-test-" + Guid.NewGuid().ToString("N"));
+
+        protected ServiceTests(ServiceFixture service)
+        {
+            Service = service;
+            Directory.CreateDirectory(Folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Folder, true);
+        }
+    }
+
     [CollectionDefinition("Stand-in service")]
     public class ServiceCollection : ICollectionFixture<ServiceFixture>
     {

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace IntegrationUtility.Tests
@@ -15,9 +16,12 @@ namespace IntegrationUtility.Tests
             Assert.Equal(1, noCredentials.ExitCode);
             Assert.Contains("The key UserName missing or empty.", noCredentials.Output);
 
+            string log = Path.Combine(ProgramRunner.OutputDirectory("src"), "output.log");
+            File.Delete(log);
             var noQuest = ProgramRunner.Run("-command:EXPORTRESPONSES -UserName:user -Password:secret -SecurityLock:abcdefghij");
             Assert.Equal(1, noQuest.ExitCode);
             Assert.Contains("Missing or invalid required argument QuestId", noQuest.Output);
+            Assert.Contains("Missing or invalid required argument QuestId", File.ReadAllText(log));
         }
     }
 }
