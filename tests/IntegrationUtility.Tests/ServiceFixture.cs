@@ -48,7 +48,6 @@ namespace IntegrationUtility.Tests
     /// <summary>
     /// Tests that run the program against the stand-in service, each in a new temporary folder.
     /// </summary>
-    [Collection("Stand-in service")]
     public abstract class ServiceTests : IDisposable
     {
         protected readonly ServiceFixture Service;
