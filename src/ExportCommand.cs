@@ -257,9 +257,11 @@ namespace IntegrationUtility
             IntegrationUtility.ESSAPI.ReportExportInfo reportExport = Client.ServiceClient.GetReportExport(Client.UserInfo, QuestInfo, exportFilter, settings);
             Util.LogVerboseMessage("Got the url for downloading the export report. " + reportExport.Link + "\nStarting Downloading the export...");
 
-            WebClient wc = new WebClient();
-            // Overwrites any existing file at the target path.
-            wc.DownloadFile(reportExport.Link, fileNamePath);
+            using (WebClient wc = new WebClient())
+            {
+                // Overwrites any existing file at the target path.
+                wc.DownloadFile(reportExport.Link, fileNamePath);
+            }
             Util.LogVerboseMessage("Downloaded and saved the export as " + fileNamePath);
 
             //Check if writing out export as unicode CSV requested we need to rewrite the file
@@ -267,9 +269,11 @@ namespace IntegrationUtility
                 ExportCsvEncoding.ToLower() == "unicode" &&
                 exportType == IntegrationUtility.ESSAPI.ExportType.CSV)
             {
-                // The downloaded file is kept beside the result with an _utf8 suffix and reread
-                // line by line into UTF-16; line endings become the writer default.
+                // The downloaded file is kept beside the result with an _utf8 suffix, replacing an
+                // earlier one, and reread line by line into UTF-16; line endings become the writer
+                // default.
                 string sTempFile = fileNamePath + "_utf8";
+                File.Delete(sTempFile);
                 File.Move(fileNamePath, sTempFile);
                 using (StreamWriter sw = new StreamWriter(fileNamePath, false, Encoding.Unicode))
                 {

@@ -446,7 +446,7 @@ namespace IntegrationUtility
                         RespondentDataHeaders.Add(new IntegrationUtility.ESSAPI.RespondentDataHeader
                         {
                             Title = columnFieldName,
-                            Type = IntegrationUtility.ESSAPI.RespondentHeaderType.Numeric
+                            Type = IntegrationUtility.ESSAPI.RespondentHeaderType.Text
                         });
 
                         object fieldValueObj = itemArray[matchedColumnHeaders[columnFieldName]];

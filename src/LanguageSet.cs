@@ -145,7 +145,7 @@ namespace IntegrationUtility
       languages.Add(new Language() {Id = 3002, Name = "Persian", NameShort = "fas", NameOriginal = "Farsi", ISO639_3 = "fas", ISO639_1 = "fa"}); 
       languages.Add(new Language() {Id = 3006, Name = "Portuguese", NameShort = "por", NameOriginal = "Português", ISO639_3 = "por", ISO639_1 = "pt"}); 
       languages.Add(new Language() {Id = 3012, Name = "Romanian", NameShort = "ron", NameOriginal = "Românǎ", ISO639_3 = "ron", ISO639_1 = "ro"}); 
-      languages.Add(new Language() {Id = 3013, Name = "Romani", NameShort = "rom", NameOriginal = "Romani", ISO639_3 = "ron", ISO639_1 = "ro"}); 
+      languages.Add(new Language() {Id = 3013, Name = "Romani", NameShort = "rom", NameOriginal = "Romani", ISO639_3 = "rom", ISO639_1 = ""}); 
       languages.Add(new Language() {Id = 3014, Name = "Russian", NameShort = "rus", NameOriginal = "русский", ISO639_3 = "rus", ISO639_1 = "ru"}); 
       languages.Add(new Language() {Id = 3015, Name = "Sami", NameShort = "sam", NameOriginal = "Sámi", ISO639_3 = "sme", ISO639_1 = "se"}); 
       languages.Add(new Language() {Id = 3016, Name = "Samoan", NameShort = "smo", NameOriginal = "Samoan", ISO639_3 = "som", ISO639_1 = "sm"}); 
@@ -254,9 +254,8 @@ namespace IntegrationUtility
         }
 
         // Several unrelated entries share a two-letter code. "se" is listed for "Sami" and for the
-        // Northern, Lule and Southern variants, and "ro" for both Romanian and Romani. Only the
-        // entry whose Name sorts first is reachable through that code; the others are reachable
-        // only through their short codes.
+        // Northern, Lule and Southern variants. Only the entry whose Name sorts first is reachable
+        // through that code; the others are reachable only through their short codes.
         if (!string.IsNullOrEmpty(language.ISO639_1.ToLower()) && !this.ISO639_1.ContainsKey(language.ISO639_1.ToLower()))
         {
           this.ISO639_1.Add(language.ISO639_1.ToLower(), language);

@@ -311,7 +311,7 @@ namespace IntegrationUtility
         {
 
             string fileContent = "";
-            using (FileStream fileStream = new FileStream(pFile, FileMode.Open))
+            using (FileStream fileStream = new FileStream(pFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (Stream fileStreamUTF8 = ConvertStreamToUTF8(fileStream))
                 {
@@ -465,7 +465,8 @@ namespace IntegrationUtility
             // no data rows.
             int rowCount = sheet.LastRowNum + 1;
 
-            if (rowCount > 0)
+            // An empty sheet still gives rowCount 1, but has no first row.
+            if (rowCount > 0 && sheet.GetRow(0) != null)
             {
                 // Ok, file contains something, first row (index 0) is header?
 
@@ -477,9 +478,8 @@ namespace IntegrationUtility
                 // Define datatable as per headers
                 for (int colIdx = 0; colIdx < colCount; colIdx++)
                 {
-                    // Header cells are read as text. Cells lists only cells that exist, so the
-                    // index counts existing cells, not sheet columns.
-                    string header = row.Cells[colIdx].StringCellValue;
+                    // Header cells are read as text by their column; a missing cell is blank.
+                    string header = GetCellValue(row.GetCell(colIdx, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                     if (string.IsNullOrEmpty(header))
                     {
                         // A blank header gets a positional name; for example, the third column
@@ -506,7 +506,8 @@ namespace IntegrationUtility
                     {
                         string filedata = GetCellValue(xlsRow.Cells[colIdx]);
 
-                        if (!string.IsNullOrEmpty(filedata))
+                        // Cells beyond the header columns are dropped, as in ParseCsvText.
+                        if (!string.IsNullOrEmpty(filedata) && xlsRow.Cells[colIdx].ColumnIndex < colCount)
                         {
                             // Cells lists only the cells that exist, so the value goes to its
                             // cell's own column.
@@ -532,7 +533,7 @@ namespace IntegrationUtility
         /// <param name="pFile">The filename of the xlsx-file.</param>
         public static DataTable ParseXlsx(string pFile)
         {
-            ExcelPackage epp = new ExcelPackage();
+            using ExcelPackage epp = new ExcelPackage();
             DataTable data = new DataTable();
             using (FileStream fs = new FileStream(pFile, FileMode.Open, FileAccess.Read))
             {
@@ -544,7 +545,8 @@ namespace IntegrationUtility
 
             // End.Row is the last used row, counted from 1. Row 1 holds the headers, and data
             // starts at row 2.
-            int rowCount = sheet.Dimension.End.Row;
+            // A sheet without cells has no Dimension.
+            int rowCount = sheet.Dimension == null ? 0 : sheet.Dimension.End.Row;
 
             if (rowCount > 0)
             {
@@ -713,6 +715,9 @@ namespace IntegrationUtility
         /// <param name="pDataTable"></param>
         public static void WriteXlsx(string pFile, DataTable pDataTable)
         {
+            // An earlier file is replaced, as in WriteXls; EPPlus would open it and add a second
+            // "Data" sheet.
+            File.Delete(pFile);
             using (ExcelPackage pck = new ExcelPackage(new FileInfo(pFile)))
             {
 

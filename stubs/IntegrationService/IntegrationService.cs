@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using IntegrationUtility.ESSAPI;
@@ -104,6 +105,11 @@ namespace IntegrationService
                     }
                     else
                     {
+                        if (headers[index].Type == RespondentHeaderType.Numeric && values[index] != ""
+                            && !double.TryParse(values[index], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+                        {
+                            throw new FaultException("Respondent data field " + headers[index].Title + " is numeric: " + values[index]);
+                        }
                         invitee.Fields[headers[index].Title] = values[index];
                     }
                 }

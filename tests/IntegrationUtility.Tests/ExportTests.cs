@@ -68,10 +68,14 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void AUnicodeCsvExportIsRewrittenAsUtf16AndKeepsTheDownload()
         {
-            var run = Export("-ExportFormat:CSV -ExportDelimiter:tab -ExportCsvEncoding:unicode -SplitMultiSelectAnswer:true -ExportDirectory:" + Folder);
+            string file = Path.Combine(Folder, "unicode.txt");
+            // The second run replaces the first run's file and its _utf8 copy.
+            foreach (int time in new[] { 1, 2 })
+            {
+                var run = Export("-ExportFormat:CSV -ExportDelimiter:tab -ExportCsvEncoding:unicode -SplitMultiSelectAnswer:true -ExportFile:" + file);
+                Assert.Equal(0, run.ExitCode);
+            }
 
-            Assert.Equal(0, run.ExitCode);
-            string file = Directory.GetFiles(Folder, "*.txt").Single();
             byte[] bytes = File.ReadAllBytes(file);
             Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes.Take(2));
             Assert.Equal(new[] { "Satisfaction\tChannels - Web\tChannels - Phone\tChannels - Store\tSource\tSource - Other text", "3\t1\t0\t1\t2\t" },
@@ -108,6 +112,7 @@ namespace IntegrationUtility.Tests
                 table.Rows.Add("Bob", DBNull.Value);
 
                 Util.WriteXls(Path.Combine(folder, "t.xls"), table);
+                Util.WriteXlsx(Path.Combine(folder, "t.xlsx"), table.Clone());
                 Util.WriteXlsx(Path.Combine(folder, "t.xlsx"), table);
                 foreach (DataTable read in new[] { Util.ParseXls(Path.Combine(folder, "t.xls")), Util.ParseXlsx(Path.Combine(folder, "t.xlsx")) })
                 {

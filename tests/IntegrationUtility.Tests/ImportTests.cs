@@ -123,19 +123,24 @@ namespace IntegrationUtility.Tests
             Assert.Equal(3119, languages.GetLanguageId("sin"));
             Assert.Equal(3039, languages.GetLanguageId("spa"));
             Assert.Equal(2899, languages.GetLanguageId("en"));
+            Assert.Equal(3012, languages.GetLanguageId("ro"));
             Assert.Equal(0, languages.GetLanguageId("ENG"));
             Assert.Equal(0, languages.GetLanguageId(""));
         }
 
         [Fact]
-        public void AnIso88591CsvIsReadAsUtf8()
+        public void AnIso88591CsvIsReadAsUtf8EvenWhileAWriterHoldsIt()
         {
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, Encoding.GetEncoding("ISO-8859-1").GetBytes("Email;Name\nsoren@example.com;Søren Ærø\n"));
             try
             {
-                DataTable table = Util.ParseCsv(file);
-                Assert.Equal("Søren Ærø", table.Rows[0]["Name"]);
+                // Held open by a writer that lets others read it, as a spreadsheet program does.
+                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                {
+                    DataTable table = Util.ParseCsv(file);
+                    Assert.Equal("Søren Ærø", table.Rows[0]["Name"]);
+                }
             }
             finally
             {
@@ -154,12 +159,13 @@ namespace IntegrationUtility.Tests
                 NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Data");
                 NPOI.SS.UserModel.IRow header = sheet.CreateRow(0);
                 header.CreateCell(0).SetCellValue("Email");
-                header.CreateCell(1).SetCellValue("Department");
                 header.CreateCell(2).SetCellValue("Language");
+                header.CreateCell(3).SetCellValue(2024);
                 sheet.CreateRow(1).CreateCell(0).SetCellValue("");
                 NPOI.SS.UserModel.IRow row = sheet.CreateRow(2);
                 row.CreateCell(0).SetCellValue("gap@example.com");
                 row.CreateCell(2).SetCellValue("sv");
+                row.CreateCell(4).SetCellValue("beyond the headers");
                 string xls = Path.Combine(folder, "gap.xls");
                 using (FileStream stream = File.Create(xls))
                 {
@@ -167,9 +173,8 @@ namespace IntegrationUtility.Tests
                 }
 
                 DataTable fromXls = Util.ParseXls(xls);
-                Assert.Equal(1, fromXls.Rows.Count);
-                Assert.Equal(DBNull.Value, fromXls.Rows[0]["Department"]);
-                Assert.Equal("sv", fromXls.Rows[0]["Language"]);
+                Assert.Equal(new[] { "Email", "C2", "Language", "2024" }, fromXls.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal(new object[] { "gap@example.com", DBNull.Value, "sv", DBNull.Value }, fromXls.Rows.Cast<DataRow>().Single().ItemArray);
 
                 DataTable table = new DataTable();
                 table.Columns.Add("Email");
