@@ -504,14 +504,15 @@ namespace IntegrationUtility
 
                     for (int colIdx = 0; colIdx < dataColCount; colIdx++)
                     {
-                        string filedata = GetCellValue(xlsRow.Cells[colIdx]);
+                        NPOI.SS.UserModel.ICell cell = xlsRow.Cells[colIdx];
+                        string filedata = GetCellValue(cell);
 
                         // Cells beyond the header columns are dropped, as in ParseCsvText.
-                        if (!string.IsNullOrEmpty(filedata) && xlsRow.Cells[colIdx].ColumnIndex < colCount)
+                        if (!string.IsNullOrEmpty(filedata) && cell.ColumnIndex < colCount)
                         {
                             // Cells lists only the cells that exist, so the value goes to its
                             // cell's own column.
-                            dtRow[xlsRow.Cells[colIdx].ColumnIndex] = filedata;
+                            dtRow[cell.ColumnIndex] = filedata;
                             isEmptyRow = false;
                         }
                     }

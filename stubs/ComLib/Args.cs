@@ -22,17 +22,16 @@ namespace ComLib.Arguments
     /// </summary>
     public class Args
     {
-        private static Func<string, List<string>> _lexer;
         private static Func<string, string> _substitutor;
 
         public Dictionary<string, string> Named { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
-        /// Keeps the lexer (command-line text to arguments) and the substitutor applied to each value.
+        /// Keeps the substitutor applied to each value. Parse takes the arguments already split, so
+        /// the lexer (command-line text to arguments) is not needed.
         /// </summary>
         public static void InitServices(Func<string, List<string>> lexer, Func<string, string> substitutor)
         {
-            _lexer = lexer;
             _substitutor = substitutor;
         }
 
