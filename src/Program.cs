@@ -24,7 +24,7 @@ namespace IntegrationUtility
 
     NuGet-packages, no dependencies:
         EPPlus
-        AwaySoft.UDE.Core
+        Ude.NetStandard
     */
 
     class Program
