@@ -251,7 +251,6 @@ namespace IntegrationUtility
                 RawDataValue = exportDataFormat,
                 ExportType = exportType
             };
-            settings.ExportType = exportType;
 
             // The service returns a link, not the data; the file is fetched separately below.
             IntegrationUtility.ESSAPI.ReportExportInfo reportExport = Client.ServiceClient.GetReportExport(Client.UserInfo, QuestInfo, exportFilter, settings);

@@ -19,13 +19,9 @@ namespace IntegrationUtility
 
             // Missing keys give null here; CheckCredentialsSet rejects them unless the command
             // line fills them in.
-            string userName = ConfigurationManager.AppSettings["UserName"];
-            string password = ConfigurationManager.AppSettings["Password"];
-            UserInfo.Username = userName;
-            UserInfo.Password = password;
-
-            string timeZone = ConfigurationManager.AppSettings["TimeZone"];
-            UserInfo.TimeZone = timeZone;
+            UserInfo.Username = ConfigurationManager.AppSettings["UserName"];
+            UserInfo.Password = ConfigurationManager.AppSettings["Password"];
+            UserInfo.TimeZone = ConfigurationManager.AppSettings["TimeZone"];
         }
 
         /// <summary>
