@@ -211,12 +211,12 @@ namespace IntegrationUtility
             }
 
             // Comma unless ExportDelimiter names another one; only CSV exports use it.
-            string exportSeperator = Util.DelimiterConfigSettingToDelimiter(ExportDelimiter, ",");
+            string exportSeparator = Util.DelimiterConfigSettingToDelimiter(ExportDelimiter, ",");
 
             Util.LogMessage("Exporting responses for QuestId: " + QuestId.ToString() + ", export file: " + fileNamePath);
             if (Util.VerboseLogging)
             {
-                string logStr = string.Format("  SplitMultiSelectAnswer: {0}\n  IncludeEmailOrPhone: {1}\n  ExportDelimiter: {2}\n  DataFormat: {3}\n  ExportFormat: {4}\n DisplayOtherFreeText: {5}", SplitMultiSelectAnswer.ToString(), IncludeEmailOrPhone.ToString(), exportSeperator, exportDataFormat, exportType.ToString(), DisplayOtherFreeText.ToString());
+                string logStr = string.Format("  SplitMultiSelectAnswer: {0}\n  IncludeEmailOrPhone: {1}\n  ExportDelimiter: {2}\n  DataFormat: {3}\n  ExportFormat: {4}\n DisplayOtherFreeText: {5}", SplitMultiSelectAnswer.ToString(), IncludeEmailOrPhone.ToString(), exportSeparator, exportDataFormat, exportType.ToString(), DisplayOtherFreeText.ToString());
                 if (!string.IsNullOrEmpty(exportFilter.FromDate))
                 {
                     logStr += "\n  FromDate: " + exportFilter.FromDate;
@@ -244,7 +244,7 @@ namespace IntegrationUtility
 
             IntegrationUtility.ESSAPI.ReportExportSettings settings = new IntegrationUtility.ESSAPI.ReportExportSettings
             {
-                CsvFieldSeparator = exportSeperator,
+                CsvFieldSeparator = exportSeparator,
                 IncludeEmailOrPhone = IncludeEmailOrPhone,
                 SplitMultiSelectAnswer = SplitMultiSelectAnswer,
                 DisplayOtherFreeText = DisplayOtherFreeText,

@@ -246,10 +246,10 @@ namespace IntegrationUtility
 
                     // Example: data.csv failing at 14:30 is renamed "FAILED TO TRANSFER 2000-01-01
                     // 14.30 data.csv" in its own directory.
-                    string failedPostfix =
+                    string failedFileName =
                         $"{PrefixFailedToMoveFile} {DateTime.Now:yyyy-MM-dd HH.mm} " + fileInfo.Name;
 
-                    File.Move(pFullFileName, Path.Combine(fileInfo.DirectoryName, failedPostfix));
+                    File.Move(pFullFileName, Path.Combine(fileInfo.DirectoryName, failedFileName));
                     Util.LogMessage(
                         "Failed to transfer the file to the transfer directory(" + TransferDirectory +
                         "). Reason might be that the transfer directory is deleted or that we have no access to it.");
@@ -275,10 +275,10 @@ namespace IntegrationUtility
             // Page size 0 with page 0 is used only to fetch the header line.
             paging.PageSize = 0;
             List<string> respDataFieldNames = new List<string>();
-            IntegrationUtility.ESSAPI.RespondentList responentsData = Client.ServiceClient.GetRespondentsData(Client.UserInfo, QuestInfo, ";", paging);
-            if (responentsData.RespondentData.Length >= 1)
+            IntegrationUtility.ESSAPI.RespondentList respondentsData = Client.ServiceClient.GetRespondentsData(Client.UserInfo, QuestInfo, ";", paging);
+            if (respondentsData.RespondentData.Length >= 1)
             {
-                string[] fieldNamesArray = responentsData.RespondentData[0].Split(';');
+                string[] fieldNamesArray = respondentsData.RespondentData[0].Split(';');
                 foreach (string fieldName in fieldNamesArray)
                 {
                     if (
@@ -378,7 +378,7 @@ namespace IntegrationUtility
                 Util.LogMessage("\nWARNING: Found Column header" + endingS + " " +  unmatchedColumnHeaders.JoinDelimited(", ", h => "'" + h + "'") + " that does not correspond with any respondent data fields in the quest. \nData in these columns will be ignored during import.\n");
             }
 
-            LanguageSet laguageSet = new LanguageSet();
+            LanguageSet languageSet = new LanguageSet();
             // A row is either added, ignored by the service, or failed; the three counts sum to
             // the row count.
             int countOfAddedRows = 0;
@@ -437,7 +437,7 @@ namespace IntegrationUtility
                     {
                         object languageValueObj = itemArray[languageColumnIndex];
                         string languageValue = (languageValueObj != null) ? languageValueObj.ToString() : "";
-                        languageId = laguageSet.GetLanguageId(languageValue);
+                        languageId = languageSet.GetLanguageId(languageValue);
                     }
 
                     // add the matching columns

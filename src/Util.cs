@@ -316,9 +316,9 @@ namespace IntegrationUtility
                 using (Stream fileStreamUTF8 = ConvertStreamToUTF8(fileStream))
                 {
                     // A StreamReader's default UTF-8 decoding matches the converted stream.
-                    using (StreamReader file2 = new StreamReader(fileStreamUTF8))
+                    using (StreamReader reader = new StreamReader(fileStreamUTF8))
                     {
-                        fileContent = file2.ReadToEnd();
+                        fileContent = reader.ReadToEnd();
                     }
                 }
             }
@@ -333,7 +333,7 @@ namespace IntegrationUtility
         /// <param name="pText">The csv-text.</param>
         public static DataTable ParseCsvText(string pText, string pDelimiter = ";")
         {
-            DataTable pResultData = new DataTable();
+            DataTable resultData = new DataTable();
             using (TextReader csvText = new StringReader(pText))
             {
                 var config = new CsvConfiguration(System.Globalization.CultureInfo.InvariantCulture) { Delimiter = pDelimiter };
@@ -346,14 +346,14 @@ namespace IntegrationUtility
                 {
                     foreach (string header in headerRow)
                     {
-                        pResultData.Columns.Add(header);
+                        resultData.Columns.Add(header);
                     }
                 }
 
                 string[] nextLine;
                 while ((nextLine = parser.Read()) != null)
                 {
-                    DataRow nextRow = pResultData.NewRow();
+                    DataRow nextRow = resultData.NewRow();
                     object[] values = nextRow.ItemArray;
 
                     // Handle fields in parsed line that does not match number of fields in DataTable schema
@@ -365,11 +365,11 @@ namespace IntegrationUtility
                         values[i] = nextLine[i];
 
                     nextRow.ItemArray = values;
-                    pResultData.Rows.Add(nextRow);
+                    resultData.Rows.Add(nextRow);
                 }
             }
 
-            return pResultData;
+            return resultData;
         }
 
         /// <summary>
