@@ -12,7 +12,6 @@ namespace IntegrationUtility
         public QBClient Client { get; set; }
         public int QuestId { get; set; }
         public string SecurityLock { get; set; }
-        private bool _enableLogging;
 
         /// <summary>
         /// Logging flags are read first so that every later message, including argument errors,
