@@ -96,41 +96,34 @@ namespace IntegrationUtility.Tests
         }
     }
 
-    public class TableHelperTests
+    public class TableHelperTests : FolderTests
     {
         [Fact]
         public void WrittenWorkbooksReadBackAndTablesMerge()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "tables-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
-            {
-                DataTable table = new DataTable();
-                table.Columns.Add("Name");
-                table.Columns.Add("Score", typeof(double));
-                table.Rows.Add("Anna", 2.5);
-                table.Rows.Add("Bob", DBNull.Value);
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Score", typeof(double));
+            table.Rows.Add("Anna", 2.5);
+            table.Rows.Add("Bob", DBNull.Value);
 
-                Util.WriteXls(Path.Combine(folder, "t.xls"), table);
-                Util.WriteXlsx(Path.Combine(folder, "t.xlsx"), table.Clone());
-                Util.WriteXlsx(Path.Combine(folder, "t.xlsx"), table);
-                foreach (DataTable read in new[] { Util.ParseXls(Path.Combine(folder, "t.xls")), Util.ParseXlsx(Path.Combine(folder, "t.xlsx")) })
-                {
-                    Assert.Equal(new[] { "Name", "Score" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-                    Assert.Equal(new object[] { "Anna", "2.5" }, read.Rows[0].ItemArray);
-                    Assert.Equal(new object[] { "Bob", DBNull.Value }, read.Rows[1].ItemArray);
-                }
-
-                DataTable target = table.Clone();
-                target.Rows.Add("Carl", 1.0);
-                Util.MergeDataTables(Util.ParseXlsx(Path.Combine(folder, "t.xlsx")), target);
-                Assert.Equal(new object[] { "Carl", "Anna", "Bob" }, target.Rows.Cast<DataRow>().Select(r => r["Name"]));
-                Assert.Equal(2.5, target.Rows[1]["Score"]);
-            }
-            finally
+            string xls = Path.Combine(Folder, "t.xls");
+            string xlsx = Path.Combine(Folder, "t.xlsx");
+            Util.WriteXls(xls, table);
+            Util.WriteXlsx(xlsx, table.Clone());
+            Util.WriteXlsx(xlsx, table);
+            foreach (DataTable read in new[] { Util.ParseXls(xls), Util.ParseXlsx(xlsx) })
             {
-                Directory.Delete(folder, true);
+                Assert.Equal(new[] { "Name", "Score" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal(new object[] { "Anna", "2.5" }, read.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "Bob", DBNull.Value }, read.Rows[1].ItemArray);
             }
+
+            DataTable target = table.Clone();
+            target.Rows.Add("Carl", 1.0);
+            Util.MergeDataTables(Util.ParseXlsx(xlsx), target);
+            Assert.Equal(new object[] { "Carl", "Anna", "Bob" }, target.Rows.Cast<DataRow>().Select(r => r["Name"]));
+            Assert.Equal(2.5, target.Rows[1]["Score"]);
         }
     }
 }

@@ -114,7 +114,7 @@ namespace IntegrationUtility.Tests
         }
     }
 
-    public class ImportRuleTests
+    public class ImportRuleTests : FolderTests
     {
         [Fact]
         public void LanguageCodesAreLookedUpByShortCodeThenThreeThenTwoLetterIsoCode()
@@ -131,65 +131,49 @@ namespace IntegrationUtility.Tests
         [Fact]
         public void AnIso88591CsvIsReadAsUtf8EvenWhileAWriterHoldsIt()
         {
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(Folder, "latin1.csv");
             File.WriteAllBytes(file, Encoding.GetEncoding("ISO-8859-1").GetBytes("Email;Name\nsoren@example.com;Søren Ærø\n"));
-            try
+            // Held open by a writer that lets others read it, as a spreadsheet program does.
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
             {
-                // Held open by a writer that lets others read it, as a spreadsheet program does.
-                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
-                {
-                    DataTable table = Util.ParseCsv(file);
-                    Assert.Equal("Søren Ærø", table.Rows[0]["Name"]);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
+                DataTable table = Util.ParseCsv(file);
+                Assert.Equal("Søren Ærø", table.Rows[0]["Name"]);
             }
         }
 
         [Fact]
         public void SpreadsheetsSkipBlankRowsAndKeepValuesInTheirColumns()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "sheets-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
+            NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Data");
+            NPOI.SS.UserModel.IRow header = sheet.CreateRow(0);
+            header.CreateCell(0).SetCellValue("Email");
+            header.CreateCell(2).SetCellValue("Language");
+            header.CreateCell(3).SetCellValue(2024);
+            sheet.CreateRow(1).CreateCell(0).SetCellValue("");
+            NPOI.SS.UserModel.IRow row = sheet.CreateRow(2);
+            row.CreateCell(0).SetCellValue("gap@example.com");
+            row.CreateCell(2).SetCellValue("sv");
+            row.CreateCell(4).SetCellValue("beyond the headers");
+            string xls = Path.Combine(Folder, "gap.xls");
+            using (FileStream stream = File.Create(xls))
             {
-                NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
-                NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Data");
-                NPOI.SS.UserModel.IRow header = sheet.CreateRow(0);
-                header.CreateCell(0).SetCellValue("Email");
-                header.CreateCell(2).SetCellValue("Language");
-                header.CreateCell(3).SetCellValue(2024);
-                sheet.CreateRow(1).CreateCell(0).SetCellValue("");
-                NPOI.SS.UserModel.IRow row = sheet.CreateRow(2);
-                row.CreateCell(0).SetCellValue("gap@example.com");
-                row.CreateCell(2).SetCellValue("sv");
-                row.CreateCell(4).SetCellValue("beyond the headers");
-                string xls = Path.Combine(folder, "gap.xls");
-                using (FileStream stream = File.Create(xls))
-                {
-                    workbook.Write(stream);
-                }
-
-                DataTable fromXls = Util.ParseXls(xls);
-                Assert.Equal(new[] { "Email", "C2", "Language", "2024" }, fromXls.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-                Assert.Equal(new object[] { "gap@example.com", DBNull.Value, "sv", DBNull.Value }, fromXls.Rows.Cast<DataRow>().Single().ItemArray);
-
-                DataTable table = new DataTable();
-                table.Columns.Add("Email");
-                table.Rows.Add("");
-                table.Rows.Add("x@example.com");
-                string xlsx = Path.Combine(folder, "blank.xlsx");
-                Util.WriteXlsx(xlsx, table);
-                DataTable fromXlsx = Util.ParseXlsx(xlsx);
-                Assert.Equal(1, fromXlsx.Rows.Count);
-                Assert.Equal("x@example.com", fromXlsx.Rows[0]["Email"]);
+                workbook.Write(stream);
             }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+
+            DataTable fromXls = Util.ParseXls(xls);
+            Assert.Equal(new[] { "Email", "C2", "Language", "2024" }, fromXls.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "gap@example.com", DBNull.Value, "sv", DBNull.Value }, fromXls.Rows.Cast<DataRow>().Single().ItemArray);
+
+            DataTable table = new DataTable();
+            table.Columns.Add("Email");
+            table.Rows.Add("");
+            table.Rows.Add("x@example.com");
+            string xlsx = Path.Combine(Folder, "blank.xlsx");
+            Util.WriteXlsx(xlsx, table);
+            DataTable fromXlsx = Util.ParseXlsx(xlsx);
+            Assert.Equal(1, fromXlsx.Rows.Count);
+            Assert.Equal("x@example.com", fromXlsx.Rows[0]["Email"]);
         }
     }
 }

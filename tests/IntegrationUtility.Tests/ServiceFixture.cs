@@ -46,22 +46,33 @@ namespace IntegrationUtility.Tests
     }
 
     /// <summary>
-    /// Tests that run the program against the stand-in service, each in a new temporary folder.
+    /// Tests that each get a new temporary folder, deleted after them.
     /// </summary>
-    public abstract class ServiceTests : IDisposable
+    public abstract class FolderTests : IDisposable
     {
-        protected readonly ServiceFixture Service;
-        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "service-test-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "integration-test-" + Guid.NewGuid().ToString("N"));
 
-        protected ServiceTests(ServiceFixture service)
+        protected FolderTests()
         {
-            Service = service;
             Directory.CreateDirectory(Folder);
         }
 
         public void Dispose()
         {
             Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// Tests that run the program against the stand-in service.
+    /// </summary>
+    public abstract class ServiceTests : FolderTests
+    {
+        protected readonly ServiceFixture Service;
+
+        protected ServiceTests(ServiceFixture service)
+        {
+            Service = service;
         }
     }
 
